@@ -493,9 +493,10 @@ namespace CargaArchivosVelbenia
                     catch (Exception ex)
                     {
                         // Clears the temporary server data for this user with mode 1 on failure;
-                        // the success path below uses 0. The application then exits, so the
-                        // message asks the user to sign in again.
-                        servicioWeb.EliminaDatosTablaTempo(Usua.Text, 1);
+                        // the success path below uses 0. When the server can't be reached this
+                        // call fails too, and that must not hide the message. The application
+                        // then exits, so the message asks the user to sign in again.
+                        try { servicioWeb.EliminaDatosTablaTempo(Usua.Text, 1); } catch { }
                         MessageBox.Show("No se pudo conectar con el servidor del SESA. Por favor verique su conexion con el internet e ingrese nuevamente al sistema. Error:" + ex.Message, "No se obtuvieron los últimos cambios que existen en la base de datos", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                         solicitudExitosa = false;
                         Application.Exit();
@@ -517,7 +518,7 @@ namespace CargaArchivosVelbenia
                     }
                     else
                     {
-                        servicioWeb.EliminaDatosTablaTempo(Usua.Text, 1);
+                        try { servicioWeb.EliminaDatosTablaTempo(Usua.Text, 1); } catch { }
 
                         // This branch adds back numCertificadosSolicitados. On the paths shown it
                         // is still 0 here, because the counter only grows after a successful call.

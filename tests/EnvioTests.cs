@@ -70,5 +70,108 @@ namespace CargaArchivosVelbenia.Tests
 
             Assert.Contains("EliminaDatosTablaTempo: usuario 1790012345001operador, modo 0, filas 3", servicio);
         }
+        [Fact]
+        public void EnviarConPocoSaldoEmiteLosQueAlcanzanYCuentaLosRechazados()
+        {
+            List<string> servicio = ConServicio(2, () => Ventana.Usar(ventana =>
+            {
+                ventana.Cargar(Solicitud());
+                ventana.Pulsar("enviarButton");
+
+                Assert.StartsWith("El archivo excel ha sido enviado al SESA. Se realizarón 2 solicitudes, y existieron 1 solicitudes que no se pudieron realizar por falta de saldo.", ventana.Mensajes[0]);
+                DataGridView certificados = ventana.Control<DataGridView>("certificadoDataGridView");
+                Assert.Equal("", Convert.ToString(certificados.Rows[2].Cells["NUMEROCERTIFICADOEMISION"].Value));
+                Assert.Equal(true, certificados.Rows[2].Cells["CERTIFICADOSOLICITADO"].Value);
+                Assert.Equal("Saldo: 23", ventana.Control<Label>("saldoLabel").Text);
+            }));
+
+            Assert.Contains("EliminaDatosTablaTempo: usuario 1790012345001operador, modo 0, filas 3", servicio);
+        }
+
+        [Fact]
+        public void EnviarUnLibroInvalidoListaCadaErrorColoreaSuCeldaYNoEnvia()
+        {
+            Ventana.Usar(ventana =>
+            {
+                ventana.Cargar(Path.Combine(CargaTests.Datos, "Invalido.xls"));
+                ventana.Pulsar("enviarButton");
+
+                Assert.Equal(new[] { "El archivo excel no puede ser enviado al SESA porque no ha pasado la validación. Por favor verifique, corrija los errores, genere nuevamente el archivo y trate de enviarlo." }, ventana.Mensajes);
+                List<string> errores = new List<string>();
+                foreach (DataGridViewRow fila in ventana.Control<DataGridView>("erroresDataGridView").Rows)
+                {
+                    errores.Add((string)fila.Cells["DESCRIPCION"].Value);
+                }
+                string[] esperados =
+                {
+                    "El campo IDPAIS con el valor 99 ",
+                    "El campo IDPUERTO con el valor 99 ",
+                    "El campo IDSESA con el valor 99 ",
+                    "El campo NUMREGISTROEXPORTADOR con el valor 0000000000001 ",
+                    "El campo IDPRODUCTO con el valor 99 del archivo Excel no coincide",
+                    "El campo IDCANTIDADDECLARADA con el valor 99 ",
+                    "El campo IDDECLARACIONADICIONAL con el valor 2 ",
+                    "El campo IDTRATAMIENTO con el valor 9 ",
+                    "El campo IDPRODUCTOQUIMICO con el valor 100 ",
+                    "Los productos enviados en el certificado con el secuencial 9son más de 14.",
+                    "Debe enviar productos para el certificado con el secuencial 10.",
+                    "El campo IDPRODUCTO con el valor 2 no está incluido en el listado de productos del certificado con el número de secuencial 11"
+                };
+                foreach (string esperado in esperados)
+                {
+                    Assert.Contains(errores, error => error.StartsWith(esperado));
+                }
+
+                DataGridView certificados = ventana.Control<DataGridView>("certificadoDataGridView");
+                DataGridView productos = ventana.Control<DataGridView>("productosXCertificadodataGridView");
+                Assert.Equal(Color.Aqua, certificados.Rows[0].Cells["IDPAIS"].Style.BackColor);
+                Assert.Equal(Color.Aqua, certificados.Rows[7].Cells["IDPRODUCTOQUIMICO"].Style.BackColor);
+                Assert.Equal(Color.Aqua, productos.Rows[4].Cells["IDPRODUCTO"].Style.BackColor);
+                Assert.Equal(Color.Aqua, productos.Rows[6].Cells["IDDECLARACIONADICIONAL"].Style.BackColor);
+                Assert.Equal(Color.Aqua, ventana.Control<DataGridView>("productosXExportadordataGridView").Rows[4].Cells["IDPRODUCTO"].Style.BackColor);
+                Assert.NotEqual(Color.Aqua, certificados.Rows[1].Cells["IDPAIS"].Style.BackColor);
+            });
+        }
+
+        [Fact]
+        public void EnviarRechazaFechaDeVueloEjemploYNadaSeleccionado()
+        {
+            Ventana.Usar(ventana =>
+            {
+                ventana.Control<DateTimePicker>("dtPFv").Value = DateTime.Today.AddDays(2);
+                ventana.Pulsar("enviarButton");
+                ventana.Control<DateTimePicker>("dtPFv").Value = DateTime.Today.AddDays(1);
+
+                ventana.Cargar(CargaTests.Ejemplo);
+                ventana.Pulsar("enviarButton");
+
+                ventana.Cargar(Solicitud());
+                ventana.Control<RadioButton>("quitarRadioButton").PerformClick();
+                ventana.Pulsar("enviarButton");
+
+                Assert.Equal(new[]
+                {
+                    "Fecha de vuelo incorrecta...",
+                    "No puede subir como datos reales el archivo de ejemplo que le da el sistema...",
+                    "No se puede cargar el archivo debido a que este ya se subió, o no se ha seleccionado al menos un certificado para enviar."
+                }, ventana.Mensajes);
+            });
+        }
+        [Fact]
+        public void EnviarSinServicioAvisaQueNoSePudoConectarYNoBajaElSaldo()
+        {
+            Ventana.Usar(ventana =>
+            {
+                Label saldo = ventana.Control<Label>("saldoLabel");
+                ventana.Cargar(Solicitud());
+                ventana.Pulsar("enviarButton");
+
+                Assert.Equal(2, ventana.Mensajes.Count);
+                Assert.StartsWith("No se pudo conectar con el servidor del SESA.", ventana.Mensajes[0]);
+                Assert.Equal("El archivo excel no ha sido enviado al SESA.", ventana.Mensajes[1]);
+                Assert.Equal("Saldo: 25", saldo.Text);
+                Assert.True(ventana.Principal.IsDisposed);
+            });
+        }
     }
 }

@@ -46,7 +46,10 @@ namespace CargaArchivosVelbenia.Tests
                 ventana.Principal = new Principal();
                 ventana.Principal.Show();
                 pasos(ventana);
-                ventana.Principal.Close();
+                if (!ventana.Principal.IsDisposed)
+                {
+                    ventana.Principal.Close();
+                }
             });
         }
 
