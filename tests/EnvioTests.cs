@@ -134,7 +134,7 @@ namespace CargaArchivosVelbenia.Tests
         }
 
         [Fact]
-        public void EnviarRechazaFechaDeVueloEjemploYNadaSeleccionado()
+        public void EnviarRechazaFechaDeVueloEjemploArchivoInexistenteYNadaSeleccionado()
         {
             Ventana.Usar(ventana =>
             {
@@ -145,6 +145,9 @@ namespace CargaArchivosVelbenia.Tests
                 ventana.Cargar(CargaTests.Ejemplo);
                 ventana.Pulsar("enviarButton");
 
+                ventana.Control<TextBox>("rutaArchivoTextBox").Text = "/tmp/NoExiste.xls";
+                ventana.Pulsar("enviarButton");
+
                 ventana.Cargar(Solicitud());
                 ventana.Control<RadioButton>("quitarRadioButton").PerformClick();
                 ventana.Pulsar("enviarButton");
@@ -153,6 +156,7 @@ namespace CargaArchivosVelbenia.Tests
                 {
                     "Fecha de vuelo incorrecta...",
                     "No puede subir como datos reales el archivo de ejemplo que le da el sistema...",
+                    "No se encuentra el archivo /tmp/NoExiste.xls",
                     "No se puede cargar el archivo debido a que este ya se subió, o no se ha seleccionado al menos un certificado para enviar."
                 }, ventana.Mensajes);
             });
