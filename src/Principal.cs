@@ -424,6 +424,13 @@ namespace CargaArchivosVelbenia
                         catch{}
                     }
                 }
+                else
+                {
+                    // The product rows of a certificate left out still stand in the grids, so the
+                    // running indexes step over them.
+                    rowIdProducto += certificadoDs.PRODUCTOXCERTIFICADO.Select(@"SECUENCIALCERTIFICADO =" + certificadoRow.SECUENCIALCERTIFICADO.ToString()).Length;
+                    rowIdExportador += certificadoDs.PRODUCTOXEXPORTADOR.Select(@"SECUENCIALCERTIFICADO =" + certificadoRow.SECUENCIALCERTIFICADO.ToString()).Length;
+                }
 
                 // The same condition as the validation filter. If no row qualifies, EnviarArchivo
                 // refuses to send and shows the selection message.
@@ -518,8 +525,6 @@ namespace CargaArchivosVelbenia
                     }
                     else
                     {
-                        try { servicioWeb.EliminaDatosTablaTempo(Usua.Text, 1); } catch { }
-
                         // This branch adds back numCertificadosSolicitados. On the paths shown it
                         // is still 0 here, because the counter only grows after a successful call.
                         ValoresInicio.Valores.CertificadosDisponibles = ValoresInicio.Valores.CertificadosDisponibles + (decimal)numCertificadosSolicitados;

@@ -4,6 +4,8 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -162,20 +164,55 @@ namespace CargaArchivosVelbenia.Tests
             });
         }
         [Fact]
-        public void EnviarSinServicioAvisaQueNoSePudoConectarYNoBajaElSaldo()
+        public void EnviarSinServicioAvisaQueNoSePudoConectarLimpiaUnaVezYNoBajaElSaldo()
         {
-            Ventana.Usar(ventana =>
+            // In the service's place, a server that answers every call as unavailable and counts
+            // the cleanup calls.
+            int limpiezas = 0;
+            HttpListener caido = new HttpListener();
+            caido.Prefixes.Add(new Uri(ConfigurationManager.AppSettings["UrlServicioWeb"]).GetLeftPart(UriPartial.Authority) + "/");
+            caido.Start();
+            new Thread(() =>
             {
-                Label saldo = ventana.Control<Label>("saldoLabel");
-                ventana.Cargar(Solicitud());
-                ventana.Pulsar("enviarButton");
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext contexto = caido.GetContext();
+                        if (contexto.Request.Headers["SOAPAction"].Contains("EliminaDatosTablaTempo"))
+                        {
+                            limpiezas++;
+                        }
+                        contexto.Response.StatusCode = 503;
+                        contexto.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // The server was closed.
+                }
+            }) { IsBackground = true }.Start();
 
-                Assert.Equal(2, ventana.Mensajes.Count);
-                Assert.StartsWith("No se pudo conectar con el servidor del SESA.", ventana.Mensajes[0]);
-                Assert.Equal("El archivo excel no ha sido enviado al SESA.", ventana.Mensajes[1]);
-                Assert.Equal("Saldo: 25", saldo.Text);
-                Assert.True(ventana.Principal.IsDisposed);
-            });
+            try
+            {
+                Ventana.Usar(ventana =>
+                {
+                    Label saldo = ventana.Control<Label>("saldoLabel");
+                    ventana.Cargar(Solicitud());
+                    ventana.Pulsar("enviarButton");
+
+                    Assert.Equal(2, ventana.Mensajes.Count);
+                    Assert.StartsWith("No se pudo conectar con el servidor del SESA.", ventana.Mensajes[0]);
+                    Assert.Equal("El archivo excel no ha sido enviado al SESA.", ventana.Mensajes[1]);
+                    Assert.Equal("Saldo: 25", saldo.Text);
+                    Assert.True(ventana.Principal.IsDisposed);
+                });
+            }
+            finally
+            {
+                caido.Close();
+            }
+            Assert.Equal(1, limpiezas);
         }
     }
 }
