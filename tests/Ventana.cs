@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -91,8 +92,15 @@ namespace CargaArchivosVelbenia.Tests
             Control<Button>(boton).PerformClick();
         }
 
+        /// <summary>
+        /// Loads the file as a user would, from its own folder: Mono's dialog otherwise opens in
+        /// the folder of its last use, kept in ~/.mono, and where that folder is gone it falls back
+        /// to a missing Desktop and refuses every name typed.
+        /// </summary>
         public void Cargar(string archivo)
         {
+            OpenFileDialog dialogo = (OpenFileDialog)typeof(Principal).GetField("openFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Principal);
+            dialogo.InitialDirectory = Path.GetDirectoryName(archivo);
             Archivos.Enqueue(archivo);
             Pulsar("buscarArchivoButton");
         }
