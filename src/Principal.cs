@@ -88,7 +88,7 @@ namespace CargaArchivosVelbenia
                             // This is only a warning, and loading still completes. The message
                             // says that when the rows exceed the balance, the first ones that fit
                             // are taken.
-                            if ((decimal)certificadoDs.CERTIFICADOFITOSANITARIO.Rows.Count > ValoresInicio.Valores.CertificadosDisponibles)
+                            if (certificadoDs.CERTIFICADOFITOSANITARIO.Rows.Count > ValoresInicio.Valores.CertificadosDisponibles)
                             {
                                 MessageBox.Show(@"El número de certificados a solicitar es mayor al saldo disponible, por favor desmarque los que no necesita enviar, o sino automáticamente el sistema le tomara los primeros hasta donde le alcance su saldo.", "Velbenia", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                             }
@@ -212,7 +212,7 @@ namespace CargaArchivosVelbenia
                     // The flight date and the user are stamped onto each row before validation, so
                     // they go to the service along with the row.
                     certificadoRow.FECHAEMISION = dtPFv.Value.ToString();
-                    certificadoRow.USUARIO = Usua.Text.ToString();
+                    certificadoRow.USUARIO = Usua.Text;
 
                     StringBuilder productos = new StringBuilder();
                     StringBuilder cantidadesdeclaradas = new StringBuilder();
@@ -493,7 +493,7 @@ namespace CargaArchivosVelbenia
 
                         // The local balance drops only by the certificates actually issued.
                         // Refused rows do not consume any balance.
-                        ValoresInicio.Valores.CertificadosDisponibles = ValoresInicio.Valores.CertificadosDisponibles - (decimal)numCertificadosSolicitados;
+                        ValoresInicio.Valores.CertificadosDisponibles = ValoresInicio.Valores.CertificadosDisponibles - numCertificadosSolicitados;
                         ValoresInicio.Valores.Saldo = ValoresInicio.Valores.Saldo - numCertificadosSolicitados;
                         saldoLabel.Text = "Saldo: " + ValoresInicio.Valores.Saldo.ToString();
                     }
@@ -527,7 +527,7 @@ namespace CargaArchivosVelbenia
                     {
                         // This branch adds back numCertificadosSolicitados. On the paths shown it
                         // is still 0 here, because the counter only grows after a successful call.
-                        ValoresInicio.Valores.CertificadosDisponibles = ValoresInicio.Valores.CertificadosDisponibles + (decimal)numCertificadosSolicitados;
+                        ValoresInicio.Valores.CertificadosDisponibles = ValoresInicio.Valores.CertificadosDisponibles + numCertificadosSolicitados;
                         ValoresInicio.Valores.Saldo = ValoresInicio.Valores.Saldo + numCertificadosSolicitados;
                         saldoLabel.Text = "Saldo: " + ValoresInicio.Valores.Saldo.ToString();
                         MessageBox.Show("El archivo excel no ha sido enviado al SESA.", "Envio fallido", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
