@@ -293,9 +293,9 @@ namespace CargaArchivosVelbenia
                     foreach (CertificadoDataSet.PRODUCTOXEXPORTADORRow productoXExportadorRow in filaProductoXExportador)
                     {
                         bool productoIncluido=false;
-                        foreach (int productoXExportador in productosPorCertificado)
+                        foreach (int productoPorCertificado in productosPorCertificado)
                         {
-                            if (productoXExportador == productoXExportadorRow.IDPRODUCTO)
+                            if (productoPorCertificado == productoXExportadorRow.IDPRODUCTO)
                             {
                                 productoIncluido = true;
                             }
